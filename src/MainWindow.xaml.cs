@@ -502,21 +502,21 @@ namespace EldeDex
                             string[] words = item.Split(' '); //split the item
                             try
                             {
-                                CancelledProducts.Add(new Product(words[0], int.Parse(words[words.Length - 1].Substring(0, words[1].Length - 3)))); //Item number = word[0] | quantity = word[last]
+                                CancelledProducts.Add(new Product(words[0], int.Parse(words[words.Length - 1].Substring(0, words[words.Length - 1].Length - 3)))); //Item number = word[0] | quantity = word[last]
                             }
                             catch (ProductNotInSystemException)
                             {
-                                CancelledProducts.Add(new Product(words[0], int.Parse(words[words.Length - 1].Substring(0, words[1].Length - 3)), 0)); //Item number = word[0] | quantity = word[last] | product weight = 0.  We are still going to add this item
+                                CancelledProducts.Add(new Product(words[0], int.Parse(words[words.Length - 1].Substring(0, words[words.Length - 1].Length - 3)), 0)); //Item number = word[0] | quantity = word[last] | product weight = 0.  We are still going to add this item
                             }
                             catch //catch any other errors and retry with another word
                             {
                                 try //Something happend when trying to read the last word so I am attempting it with the 2nd to last
                                 {
-                                    CancelledProducts.Add(new Product(words[0], int.Parse(words[words.Length - 2].Substring(0, words[1].Length - 3)))); //Item number = word[0] | quantity = word[2ndLast]
+                                    CancelledProducts.Add(new Product(words[0], int.Parse(words[words.Length - 2].Substring(0, words[words.Length - 2].Length - 3)))); //Item number = word[0] | quantity = word[2ndLast]
                                 }
                                 catch (ProductNotInSystemException)
                                 {
-                                    CancelledProducts.Add(new Product(words[0], int.Parse(words[words.Length - 2].Substring(0, words[1].Length - 3)), 0)); //Item number = word[0] | quantity = word[2ndLast] | product weight = 0.  We are still going to add this item
+                                    CancelledProducts.Add(new Product(words[0], int.Parse(words[words.Length - 2].Substring(0, words[words.Length - 2].Length - 3)), 0)); //Item number = word[0] | quantity = word[2ndLast] | product weight = 0.  We are still going to add this item
                                 }
                             }
                         }
