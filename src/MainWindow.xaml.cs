@@ -61,8 +61,8 @@ namespace EldeDex
             RemovePDFS.Add(pdf); //Add it to the Remove PDF Collection
             // Mirrors the output name that ConvertPDF writes, for example "a.pdf" becomes "a-
             // weighted.pdf". The same PDF object is reused as the output entry.
-            pdf.FilePath = pdf.FilePath.Replace(".pdf", "- weighted.pdf"); //Add "- weighted" to the pdf file path
-            pdf.FileName = pdf.FileName.Replace(".pdf", "- weighted.pdf"); //Add "- weighted" to the pdf file name
+            pdf.FilePath = Path.ChangeExtension(pdf.FilePath, null) + "- weighted.pdf"; //Add "- weighted" to the pdf file path
+            pdf.FileName = Path.ChangeExtension(pdf.FileName, null) + "- weighted.pdf"; //Add "- weighted" to the pdf file name
             // A rerun on the same input overwrites the same output file, so the old list entry is
             // replaced rather than duplicated.
             for (int i = 0; i < OutputPDFS.Count; i++) //loop through the output collection
@@ -82,13 +82,17 @@ namespace EldeDex
         /// The input list can only be changed safely here, after DoWork has finished its foreach
         /// over InputPDFS.
         /// </summary>
-        private void CalculateWeights_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private async void CalculateWeights_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             foreach (PDF pdf in RemovePDFS) //Loop through the pdfs to remove
             {
                 InputPDFS.Remove(pdf); //Remove the pdf
             }
             grdCalculateWait.Visibility = Visibility.Collapsed;//adjust the UI
+            if (e.Error != null) //A file failed to convert and DoWork stopped there
+            {
+                await DialogManager.ShowMessageAsync(this, "Conversion Stopped!", e.Error.Message + " The files still in the input box were not converted.");
+            }
         }
 
         /// <summary>
@@ -427,7 +431,7 @@ namespace EldeDex
                                 // The last word, with its final three characters dropped, must
                                 // parse as an int, or else be "CANCELLED". Such a line counts in
                                 // both lists.
-                                if (int.TryParse(words[words.Length - 1].Substring(0, words[words.Length - 1].Length - 3), out int result) || words[words.Length - 1] == "CANCELLED") //If we are able to pars the last word into an int we know it is a product.  We need to check to see if it is under the cancelled collection or not
+                                if ((words[words.Length - 1].Length >= 3 && int.TryParse(words[words.Length - 1].Substring(0, words[words.Length - 1].Length - 3), out int result)) || words[words.Length - 1] == "CANCELLED") //If we are able to pars the last word into an int we know it is a product.  We need to check to see if it is under the cancelled collection or not
                                 {
                                     OriginalPurchase.Add(line);
                                     CancelledPurchase.Add(line);
@@ -539,7 +543,7 @@ namespace EldeDex
                         }
 
                         // FileMode.Create overwrites an earlier output of the same input.
-                        using (PdfStamper stamper = new PdfStamper(reader, new FileStream(pdf.FilePath.Replace(".pdf", "- weighted.pdf"), FileMode.Create))) //Create a PdfStamper to write to
+                        using (PdfStamper stamper = new PdfStamper(reader, new FileStream(Path.ChangeExtension(pdf.FilePath, null) + "- weighted.pdf", FileMode.Create))) //Create a PdfStamper to write to
                         {
                             PdfContentByte pbover = stamper.GetOverContent(1); //Start writing on page 1
 
@@ -615,7 +619,7 @@ namespace EldeDex
                     }
                     else //no cancelled purchase
                     {
-                        using (PdfStamper stamper = new PdfStamper(reader, new FileStream(pdf.FilePath.Replace(".pdf", "- weighted.pdf"), FileMode.Create)))
+                        using (PdfStamper stamper = new PdfStamper(reader, new FileStream(Path.ChangeExtension(pdf.FilePath, null) + "- weighted.pdf", FileMode.Create)))
                         {
                             PdfContentByte pbover = stamper.GetOverContent(1);
 
@@ -656,8 +660,8 @@ namespace EldeDex
 
     #region Dependancies
     /// <summary>
-    /// FileName is the last backslash-separated segment ending in ".pdf". If no segment does, it
-    /// stays null.
+    /// FileName is the last backslash-separated segment ending in ".pdf", in any letter case. If no
+    /// segment does, it stays null.
     /// </summary>
     class PDF
     {
@@ -669,7 +673,7 @@ namespace EldeDex
             string[] FileNames = filePath.Split('\\');
             foreach (string file in FileNames)
             {
-                if (file.EndsWith(".pdf"))
+                if (file.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
                 {
                     FileName = file;
                 }

@@ -7,7 +7,7 @@ namespace EldeDex.Tests
         [Theory]
         [InlineData(@"C:\Tickets\a.pdf\b.pdf", "b.pdf")]
         [InlineData(@"C:\Tickets\a.pdf\notes.txt", "a.pdf")]
-        [InlineData(@"C:\Tickets\a.PDF", null)]
+        [InlineData(@"C:\Tickets\a.PDF", "a.PDF")]
         public void FileNameIsTheLastSegmentEndingInPdf(string path, string fileName)
         {
             Assert.Equal(fileName, new PDF(path).FileName);
